@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class CNJoystickMovement : MonoBehaviour {
+  public CNJoystick joystick;
+  public float hor;
+  public float ver;
+	// Use this for initialization
+	void Start () {
+    hor = 0;
+    ver = 0;
+
+  }
+	
+	// Update is called once per frame
+	void Update () {
+    hor = joystick.GetAxis("Horizontal");
+    ver = joystick.GetAxis("Vertical");
+
+    // Walk animates only under a parent named "Gangster1".
+    if (transform.parent.name == "Gangster1")
+    {
+      // Only positive axis values count, so left or back input alone leaves Walk off.
+      if (hor > 0 || ver > 0)
+      {
+        GetComponent<Animator>().SetBool("Walk", true);
+      }
+      else
+      {
+        GetComponent<Animator>().SetBool("Walk", false);
+      }
+    }
+    else
+    {
+      GetComponent<Animator>().SetBool("Walk", false);
+    }
+  }
+}
