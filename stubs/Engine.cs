@@ -240,7 +240,8 @@ namespace UnityEngine
             catch (Exception e)
             {
                 Exception inner = e is TargetInvocationException && e.InnerException != null ? e.InnerException : e;
-                Debug.LogError(inner.GetType().Name + ": " + inner.Message + "\n" + inner.StackTrace);
+                string where = inner.TargetSite == null ? "" : " (in " + inner.TargetSite.DeclaringType.Name + "." + inner.TargetSite.Name + ")";
+                Debug.LogError(inner.GetType().Name + ": " + inner.Message + where);
             }
         }
 
@@ -304,7 +305,7 @@ namespace UnityEngine
         internal static void Destroy(Object target)
         {
             GameObject go = target as GameObject;
-            if (go == null)
+            if ((object)go == null)
             {
                 Debug.LogError("Destroy takes a GameObject here");
             }
