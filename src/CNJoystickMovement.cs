@@ -19,8 +19,8 @@ public class CNJoystickMovement : MonoBehaviour {
     // Walk animates only under a parent named "Gangster1".
     if (transform.parent.name == "Gangster1")
     {
-      // Only positive axis values count, so left or back input alone leaves Walk off.
-      if (hor > 0 || ver > 0)
+      // Any push of the joystick, in any direction, walks.
+      if (hor != 0 || ver != 0)
       {
         GetComponent<Animator>().SetBool("Walk", true);
       }

@@ -21,6 +21,7 @@ public class CarBroken : MonoBehaviour
 
   private void Start()
   {
+    DamageInit();
   }
 
   private void DamageInit()

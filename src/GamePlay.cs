@@ -412,7 +412,7 @@ public void RateImage(){
 
     }
 	public void ComboKickClick(){
-
+		SelectedCar.GetComponent<Animator> ().SetBool ("ComboKick", true);
 		Invoke ("CancelComboKick", 1);
 	}
 	public void HitButtonClick(){

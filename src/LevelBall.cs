@@ -90,9 +90,7 @@ public class LevelBall : MonoBehaviour
             Destroy(balls[Count]);
         }else
         {
-            // This checks the static count, not Count, so the layer-3 reset depends on the
-            // button-driven counter.
-            if (count > 2)
+            if (Count > 2)
             {
                 gameplay.SelectedCar.GetComponent<Animator>().SetLayerWeight(3,0);
                 
@@ -362,7 +360,7 @@ public class LevelBall : MonoBehaviour
     }
     /// <summary>
     /// The collider is disabled first so the same target cannot fire again while it hides. The
-    /// static count is not advanced here.
+    /// static count then moves on to the next ball.
     /// </summary>
     public void BallButtonPressed()
     {
@@ -372,6 +370,7 @@ public class LevelBall : MonoBehaviour
         button2.SetActive(true);
         gameplay.SelectedCar.GetComponent<assetEnable>().EnableBall();
         balls[count].SetActive(false);
+        count++;
     }
 
     /// <summary>
