@@ -245,5 +245,10 @@ public class LevelTests : Play
         Do("wait 6");
         Assert.False(giant.GetBool("Run"));
         Assert.True(Vector3.Distance(Find("BigEnemy").transform.position, Find("Hero9").transform.position) <= 2);
+        Do("enter Exit Hero9");
+        Assert.True(Shown("VictoryScene"));
+        Assert.False(Shown("Hero9") || Shown("Sparks"));
+        Do("wait 10");
+        Assert.True(Shown("LevelCompleteScreen"));
     }
 }
