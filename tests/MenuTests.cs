@@ -29,12 +29,7 @@ public class MenuTests : Play
     [Fact]
     public void WatchVideoFallsBackToVungle()
     {
-        Do("tap WatchVideo", "wait 2.9");
-        Assert.True(InitializeVungle.rewardedAd);
-        Assert.Equal(0, Pref("Coins"));
-        Do("wait 0.2");
-        Assert.Equal(50, Pref("Coins"));
-        Assert.False(InitializeVungle.rewardedAd);
+        WatchVideoPaysFifty(true);
     }
 
     [Fact]
@@ -57,10 +52,6 @@ public class UnityAdsTests : Play
     [Fact]
     public void WatchVideoThroughUnityAds()
     {
-        Do("tap WatchVideo", "wait 2.9");
-        Assert.False(InitializeVungle.rewardedAd);
-        Assert.Equal(0, Pref("Coins"));
-        Do("wait 0.2");
-        Assert.Equal(50, Pref("Coins"));
+        WatchVideoPaysFifty(false);
     }
 }

@@ -37,6 +37,17 @@ public abstract class Play
         Do("tap Play", "wait 1", "wait 8.1");
     }
 
+    // The reward comes once the ad's three seconds are over; only Vungle's goes through InitializeVungle.
+    protected void WatchVideoPaysFifty(bool throughVungle)
+    {
+        Do("tap WatchVideo", "wait 2.9");
+        Assert.Equal(throughVungle, InitializeVungle.rewardedAd);
+        Assert.Equal(0, Pref("Coins"));
+        Do("wait 0.2");
+        Assert.Equal(50, Pref("Coins"));
+        Assert.False(InitializeVungle.rewardedAd);
+    }
+
     protected static GameObject Find(string name) { return GameObject.Find(name); }
 
     protected static bool Shown(string name) { return GameObject.Find(name) != null; }
