@@ -6,16 +6,15 @@ public class GamePlayTests : Play
     [Fact]
     public void LevelTypesItsHelpThenTurnsOnItsControlsAndTimesOut()
     {
-        PlayerPrefs.SetInt("CurrentLevel", 4);
-        PlayerPrefs.SetInt("LevelNo", 4);
-        Do("tap Play", "wait 1", "wait 4");
-        Assert.Equal("Level No 5", Text("LevelNoText"));
-        Assert.Equal("Fly to the roof and rescue the boy.", Text("LevelHelpText"));
-        Assert.False(Shown("FlightControl"));
+        Do("tap Level1", "tap Play", "wait 1", "wait 4");
+        Assert.Equal("Level No 1", Text("LevelNoText"));
+        Assert.Equal("Walk to the flag and pick up the coins.", Text("LevelHelpText"));
+        Assert.Equal("00:59", Text("Time"));
+        Assert.False(Shown("CNJoystick"));
         Do("wait 4");
         Assert.False(Shown("LevelHelp"));
-        Assert.True(Shown("FlightControl") && Shown("CNJoystick") && Shown("FightControl"));
-        Assert.False(Shown("FlightControl2") || Shown("CarControl") || Shown("Camera"));
+        Assert.True(Shown("CNJoystick") && Shown("Camera") && Shown("FightControl"));
+        Assert.False(Shown("FlightControl") || Shown("FlightControl2") || Shown("CarControl"));
         Do("wait 2");
         Assert.Equal("00:57", Text("Time"));
         Do("wait 60");

@@ -226,6 +226,8 @@ public class LevelTests : Play
     public void HitsShrinkTheBigEnemyUntilItDies()
     {
         Level(8);
+        Assert.True(Shown("FlightControl2") && Shown("CarControl"));
+        Assert.False(Shown("FlightControl"));
         Do("tap Hit", "tap Hit");
         Assert.False(Find("BigEnemy").GetComponent<Animator>().GetBool("Dead"));
         Do("tap Hit");
