@@ -56,7 +56,6 @@ public class Game
             return;
         }
         float a, b;
-        bool numbers = words.Length == 3 && Number(words[1], out a) & Number(words[2], out b);
         if (words[0] == "wait" && words.Length == 2 && Number(words[1], out a))
         {
             for (int i = 0; i < Math.Round(a / Engine.FrameTime); i++)
@@ -76,7 +75,7 @@ public class Game
         {
             Input(() => Contact(words[1], words[2], words[0] == "hit" ? "OnCollisionEnter" : "OnCollisionExit", true));
         }
-        else if (words[0] == "axis" && numbers)
+        else if (words[0] == "axis" && words.Length == 3 && Number(words[1], out a) && Number(words[2], out b))
         {
             CNJoystick joystick = UnityEngine.Object.FindObjectOfType<CNJoystick>();
             if (joystick == null)
@@ -84,8 +83,6 @@ public class Game
                 output.WriteLine("no joystick on screen");
                 return;
             }
-            Number(words[1], out a);
-            Number(words[2], out b);
             Input(() => joystick.Drag(a, b));
         }
         else if (words[0] == "show" && words.Length == 1)

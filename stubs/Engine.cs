@@ -148,7 +148,7 @@ namespace UnityEngine
             EndFrame();
         }
 
-        public static void EndFrame()
+        static void EndFrame()
         {
             while (doomed.Count > 0)
             {
