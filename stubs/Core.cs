@@ -138,7 +138,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-        internal override bool IsDestroyed { get { return destroyed || gameObject.destroyed; } }
+        internal override bool IsDestroyed { get { return gameObject.destroyed; } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }

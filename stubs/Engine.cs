@@ -260,7 +260,8 @@ namespace UnityEngine
             Timer[] due = timers.Where(t => t.due <= time + 1e-4f).OrderBy(t => t.due).ThenBy(t => t.order).ToArray();
             foreach (Timer timer in due)
             {
-                if (timers.Remove(timer) && ((object)timer.owner == null || timer.owner != null))
+                // A timer whose owner is destroyed or whose Invoke was cancelled is gone from the list.
+                if (timers.Remove(timer))
                 {
                     Run(timer.action);
                 }
