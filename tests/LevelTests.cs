@@ -4,11 +4,6 @@ using Xunit;
 
 public class LevelTests : Play
 {
-    void Throw(string thing, string target)
-    {
-        Do("tap Pick" + thing, "tap Throw" + thing, "wait 0.5", "hit " + thing + "(Clone) " + target);
-    }
-
     [Fact]
     public void WalkCoinsDestinationsAndTrap()
     {

@@ -37,6 +37,12 @@ public abstract class Play
         Do("tap Play", "wait 1", "wait 8.1");
     }
 
+    // Picks the next thing up, throws it, and lets its copy hit the target once it has left the hand.
+    protected void Throw(string thing, string target)
+    {
+        Do("tap Pick" + thing, "tap Throw" + thing, "wait 0.5", "hit " + thing + "(Clone) " + target);
+    }
+
     // The reward comes once the ad's three seconds are over; only Vungle's goes through InitializeVungle.
     protected void WatchVideoPaysFifty(bool throughVungle)
     {

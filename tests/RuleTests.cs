@@ -56,14 +56,15 @@ public class RuleTests : Play
     public void BallHitsPlayTheirSoundAndDestroyAllButAPlayerHit()
     {
         Level(2);
-        Do("tap PickBox", "tap ThrowBox", "wait 0.5", "hit Box(Clone) Hero3", "wait 0.5");
+        Throw("Box", "Hero3");
+        Do("wait 0.5");
         Assert.True(Shown("Box(Clone)"));
         Do("hit Box(Clone) Box6");
         Assert.True(Find("C2Sound").GetComponent<AudioSource>().isPlaying);
         Assert.False(Find("C1Sound").GetComponent<AudioSource>().isPlaying);
         Do("wait 0.3");
         Assert.False(Shown("Box(Clone)"));
-        Do("tap PickBox", "tap ThrowBox", "wait 0.5", "hit Box(Clone) Car1");
+        Throw("Box", "Car1");
         Assert.True(Find("C1Sound").GetComponent<AudioSource>().isPlaying);
         Do("wait 0.3");
         Assert.False(Shown("Box(Clone)"));
