@@ -89,6 +89,10 @@ public class Game
         {
             Show();
         }
+        else if (words[0] == "show" && words.Length == 2)
+        {
+            Show(words[1]);
+        }
         else
         {
             output.WriteLine("can't read: " + line);
@@ -177,5 +181,38 @@ public class Game
         GameObject[] buttons = active.Where(go => go.GetComponent<Button>() != null).ToArray();
         output.WriteLine("buttons: " + string.Join(" ", buttons.Select(go => go.name)));
         output.WriteLine("objects: " + string.Join(" ", active.Except(listed).Except(buttons).Select(go => go.name)));
+    }
+
+    // One object: where it stands, its Animator, its collider and its mesh.
+    void Show(string name)
+    {
+        GameObject go = GameObject.Find(name);
+        if (go == null)
+        {
+            output.WriteLine("no object " + name + " in the scene");
+            return;
+        }
+        Transform t = go.transform;
+        output.WriteLine(name + ": position " + Format(t.position) + " rotation " + Format(t.rotation.eulerAngles) + " scale " + Format(t.localScale));
+        Animator animator = go.GetComponent<Animator>();
+        if (animator != null)
+        {
+            output.WriteLine("animator" + (animator.enabled ? ": " : " (off): ") + animator.Dump());
+        }
+        Collider collider = go.GetComponent<Collider>();
+        if (collider != null)
+        {
+            output.WriteLine("collider: " + (collider.enabled ? "on" : "off"));
+        }
+        MeshFilter filter = go.GetComponent<MeshFilter>();
+        if (filter != null)
+        {
+            output.WriteLine("vertices: " + string.Join(" ", filter.mesh.vertices.Select(Format)));
+        }
+    }
+
+    static string Format(Vector3 v)
+    {
+        return string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", v.x, v.y, v.z);
     }
 }

@@ -118,9 +118,6 @@ public static class Scenes
         final.AddComponent<FinalDestination>().gameplay = gp;
         Body("Destination1", level, new Vector3(0, 0, 10)).AddComponent<EnableNextDestination>().NextObj = final;
         Body("Trap", level, new Vector3(5, 0, 5)).AddComponent<GameOverCalled>().std = gp;
-        Body("Note", level, new Vector3(-2, 0, 3)).AddComponent<NoteEdit>().button1 = Tappable("ReadNote", level, null, false);
-        Body("Bench", level, new Vector3(-4, 0, 3)).AddComponent<Level1Completion>().button1 = Tappable("Sit", level, null, false);
-        Make("Sign", level).AddComponent<LevelDestruction>().button1 = Tappable("Wave", level, null, false);
         GameObject dogs = Make("Dogs", level);
         Make("StrayDog", dogs);
         Make("DogKeeper", level).AddComponent<DisableDog>().dogs = dogs;
@@ -154,7 +151,7 @@ public static class Scenes
         patrol.QuestionMark = Make("QuestionMark", principal, false);
         patrol.ArrowAppear = Make("Arrow", principal, false);
         patrol.gameplay = gp;
-        Pickups(gp, level, "Paper", 6);
+        Also(Pickups(gp, level, "Paper", 6), "StealPaper", papers => papers.TheifClick);
 
         // 2: throw boxes at the cars until they break.
         level = Level(gp, 2, 90, "Smash the cars with boxes.");
@@ -173,7 +170,7 @@ public static class Scenes
             broken.deformableMeshFilters = new MeshFilter[0];
             broken.gameplay = gp;
         }
-        Pickups(gp, level, "Box", 6);
+        Also(Pickups(gp, level, "Box", 6), "PickStone", boxes => boxes.StonePressed);
 
         // 3: children throw oranges at the hero, who throws balls back.
         level = Level(gp, 3, 90, "Hit the children before their oranges get you.");
@@ -203,7 +200,7 @@ public static class Scenes
         health.enabled = false;
         health.healthBar = Make("HeroHealth", gp.Cars[3], false).transform;
         health.gameplay = gp;
-        Pickups(gp, level, "Ball", 6);
+        Also(Pickups(gp, level, "Ball", 6), "PickOrange", balls => balls.OrangePressed);
 
         // 4: fly to the victim, carry it to the drop zone.
         level = Level(gp, 4, 60, "Fly to the roof and rescue the boy.");
@@ -246,6 +243,14 @@ public static class Scenes
         }
         gifts.Enim = Make("GiftEnding", level, false);
         gifts.button1 = Tappable("PickPut", level, gifts.CarSelection);
+        Also(gifts, "GiftHuman", run => run.GiftHumanPickSelection);
+        Also(gifts, "GiftPick", run => run.GiftPickSelection);
+        Also(gifts, "GiftAnimal", run => run.GiftAnimalPickSelection);
+        Also(gifts, "Paint", run => run.PaintPickSelection);
+        Also(gifts, "Milk", run => run.MilkPickSelection);
+        Also(gifts, "HenAsset", run => run.HenAssetPickSelection);
+        Also(gifts, "SnowMan", run => run.SnowManSelection);
+        Also(gifts, "School", run => run.SchoolSelection);
         gp.Cars[5].GetComponent<assetEnable>().Gifts = new[] { Make("HeldGift1", gp.Cars[5], false), Make("HeldGift2", gp.Cars[5], false) };
 
         // 6: collect behind the cone's back; each collection shows a banner.
@@ -260,11 +265,24 @@ public static class Scenes
             cubes.Cubes[i] = Body("Cube" + (i + 1), level, new Vector3(2 * i, 0, 3), i == 0);
             cubes.banners[i] = Make("Banner" + (i + 1), level, false);
         }
-        cubes.Deer = Make("Deer", level);
-        cubes.DeerFinal = Make("DeerFinal", level, false);
-        cubes.EndEnim = Make("DeerEnding", level, false);
-        cubes.position = Make("DeerSpot", level).transform;
         cubes.button = Tappable("Collect", level, cubes.ColliderClick);
+        // The deer is carried from its pen to the meadow, where it is freed.
+        LevelCollision deer = Make("DeerRun", level).AddComponent<LevelCollision>();
+        deer.gameplay = gp;
+        deer.Cubes = new[] { Body("DeerPen", level, new Vector3(-4, 0, 3)), Body("Meadow", level, new Vector3(-8, 0, 12), false) };
+        deer.Deer = Make("Deer", level);
+        deer.DeerFinal = Make("DeerFinal", level, false);
+        deer.EndEnim = Make("DeerEnding", level, false);
+        deer.position = Make("DeerSpot", gp.Cars[6]).transform;
+        deer.Cubes[0].AddComponent<NoteEdit>().button1 = Tappable("CarryDeer", deer.Cubes[0], deer.DeerClick, false);
+        deer.Cubes[1].AddComponent<Level1Completion>().button1 = Tappable("FreeDeer", deer.Cubes[1], deer.EndEnimCLck, false);
+        // The stolen purse goes to the hand, and the way out shows.
+        Asset(gp, 6, Make("Loot", gp.Cars[6], false));
+        LevelCollision theft = Make("TheftRun", level).AddComponent<LevelCollision>();
+        theft.gameplay = gp;
+        theft.Cubes = new[] { Body("Purse", level, new Vector3(4, 0, 3)), Body("Getaway", level, new Vector3(6, 0, -3), false) };
+        theft.gameObject.AddComponent<LevelDestruction>().button1 = Tappable("Steal", theft.Cubes[0], theft.TheftClick, false);
+        Tappable("CatchHen", level, theft.HenLevelClick);
         GameObject cone = Body("Cone", level, new Vector3(0, 0, 8), true);
         cone.AddComponent<Animator>();
         cone.AddComponent<coneCollisionDetection>().gameplay = gp;
@@ -294,12 +312,10 @@ public static class Scenes
             tire.EnableBool();
         });
         Make("BusDepot", level).AddComponent<doorOpenScript>().Anim = bus;
-        finalGamecpomplete busStop = Ending(gp, level, "BusStop", "Drive", new Vector3(0, 0, 10));
+        finalGamecpomplete busStop = Ending(gp, level, "BusStop", "Drive", new Vector3(0, 0, 10), e => e.HandleObject);
         busStop.door = true;
         busStop.GetComponent<Collider>().enabled = false;
-        busStop.Button.GetComponent<Button>().onClick = busStop.HandleObject;
-        finalGamecpomplete stage = Ending(gp, level, "Stage", "Dance", new Vector3(5, 0, 0));
-        stage.Button.GetComponent<Button>().onClick = stage.Button4Click;
+        finalGamecpomplete stage = Ending(gp, level, "Stage", "Dance", new Vector3(5, 0, 0), e => e.Button4Click);
         stage.NextEnable = Make("Celebration", level, false);
         EndEnim celebration = stage.NextEnable.AddComponent<EndEnim>();
         celebration.gameplay = gp;
@@ -307,8 +323,17 @@ public static class Scenes
         celebration.ExtraPlayer = Make("Dancer", level);
         celebration.ExtraPlayer.AddComponent<Animator>();
         celebration.GameComplete = stage.NextEnable.AddComponent<AudioSource>();
-        finalGamecpomplete piano = Ending(gp, level, "PianoSpot", "PlayPiano", new Vector3(-5, 0, 0));
-        piano.Button.GetComponent<Button>().onClick = piano.Button8Click;
+        Ending(gp, level, "PianoSpot", "PlayPiano", new Vector3(-5, 0, 0), e => e.Button8Click);
+        Ending(gp, level, "Lever", "PullLever", new Vector3(-5, 0, 5), e => e.ButtonClick);
+        Ending(gp, level, "Switch", "FlipSwitch", new Vector3(5, 0, 5), e => e.Button2Click);
+        Ending(gp, level, "Radio", "DanceToRadio", new Vector3(-10, 0, 0), e => e.Button5Click);
+        Ending(gp, level, "Kennel", "PlayWithDog", new Vector3(10, 0, 0), e => e.Button6Click);
+        Ending(gp, level, "Taxi", "TakeTaxi", new Vector3(-10, 0, 10), e => e.Button7Click);
+        Ending(gp, level, "Window", "ClimbOut", new Vector3(10, 0, 10), e => e.Button9Click);
+        // The cabinet holds the extinguisher, and opening it shows the fire.
+        finalGamecpomplete cabinet = Ending(gp, level, "Cabinet", "OpenCabinet", new Vector3(-5, 0, -5), e => e.Button1Click);
+        cabinet.NextEnable = Ending(gp, level, "Fire", "Extinguish", new Vector3(5, 0, -5), e => e.FireWashHandler).gameObject;
+        cabinet.NextEnable.SetActive(false);
 
         // 8: shrink the big enemy with hits, or reach the exit.
         level = Level(gp, 8, 90, "Beat the giant before he catches you.");
@@ -429,7 +454,7 @@ public static class Scenes
     }
 
     // Things to pick up one by one, with the pick button, and the throw button that brings it back.
-    static void Pickups(GamePlay gp, GameObject level, string name, int count)
+    static LevelBall Pickups(GamePlay gp, GameObject level, string name, int count)
     {
         LevelBall pickups = Make(name + "s", level).AddComponent<LevelBall>();
         pickups.gameplay = gp;
@@ -445,13 +470,27 @@ public static class Scenes
             pickups.button2.SetActive(false);
             pickups.button1.SetActive(true);
         }, false);
+        return pickups;
     }
 
-    static finalGamecpomplete Ending(GamePlay gp, GameObject level, string name, string button, Vector3 position)
+    // Another run through the same things, started by its own button.
+    static void Also(LevelBall first, string button, Func<LevelBall, Action> click)
+    {
+        LevelBall also = Make(button + "Run", first.gameObject).AddComponent<LevelBall>();
+        also.gameplay = first.gameplay;
+        also.balls = first.balls;
+        also.GiftPicks = first.GiftPicks;
+        also.GiftPut = first.GiftPut;
+        also.Children = first.Children;
+        also.Enim = first.Enim;
+        also.button1 = Tappable(button, first.gameObject, click(also));
+    }
+
+    static finalGamecpomplete Ending(GamePlay gp, GameObject level, string name, string button, Vector3 position, Func<finalGamecpomplete, Action> click)
     {
         finalGamecpomplete ending = Body(name, level, position).AddComponent<finalGamecpomplete>();
-        ending.Button = Tappable(button, level, null, false);
-        ending.Asset = Make(name + "Prop", level);
+        ending.Button = Tappable(button, level, click(ending), false);
+        ending.Asset = Make(name + "Prop", ending.gameObject);
         ending.gameplay = gp;
         ending.EndEnim = Make(name + "Ending", level, false);
         ending.position = Make(name + "Spot", level).transform;

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine's built-in components: Animator, Animation, AudioSource, Rigidbody, Collider, Mesh and NavMeshAgent.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace UnityEngine
@@ -36,6 +37,13 @@ namespace UnityEngine
         public float GetLayerWeight(int layerIndex) { return layerWeights.ContainsKey(layerIndex) ? layerWeights[layerIndex] : 0; }
 
         public void SetLayerWeight(int layerIndex, float weight) { layerWeights[layerIndex] = weight; }
+
+        // For the host's show: the bools that are on, then the layer weights that are set.
+        public string Dump()
+        {
+            return string.Join(" ", bools.Where(b => b.Value).Select(b => b.Key + " on")
+                .Concat(layerWeights.Select(l => "layer " + l.Key + "=" + l.Value.ToString(CultureInfo.InvariantCulture))));
+        }
 
         // An animation event: `time` seconds after the state turns on, the clip makes the call.
         // A null state is the clip that plays as soon as the Animator is on.

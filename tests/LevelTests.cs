@@ -61,6 +61,18 @@ public class LevelTests : Play
     }
 
     [Fact]
+    public void AStolenPaperGoesToTheHandAndIsThrown()
+    {
+        Level(1);
+        Do("tap StealPaper", "wait 0.7");
+        Assert.True(Shown("Paper(Clone)"));
+        Assert.False(Shown("Paper1") || Shown("StealPaper"));
+        Do("tap Throw", "wait 0.5", "hit Paper(Clone) Principal");
+        Assert.Equal("1 / 4", Text("PaperHit"));
+        Assert.Equal("5 / 6", Text("PaperLeft"));
+    }
+
+    [Fact]
     public void BoxesDentTheCarsAndFiveCompleteTheLevel()
     {
         Level(2);
@@ -182,6 +194,20 @@ public class LevelTests : Play
     }
 
     [Fact]
+    public void TheDeerIsCarriedToTheMeadowAndFreed()
+    {
+        Level(6);
+        Do("enter DeerPen Hero7", "tap CarryDeer");
+        Assert.Equal(Find("Hero7").transform, Find("Deer").transform.parent);
+        Assert.False(Shown("DeerPen"));
+        Do("hit Meadow Hero7", "tap FreeDeer");
+        Assert.True(Shown("DeerEnding") && Shown("DeerFinal"));
+        Assert.False(Shown("Deer"));
+        Do("wait 4");
+        Assert.True(Shown("LevelCompleteScreen"));
+    }
+
+    [Fact]
     public void TheDoorLetsTheBusEndingThrough()
     {
         Level(7);
@@ -214,6 +240,24 @@ public class LevelTests : Play
         Do("enter PianoSpot Hero8", "tap PlayPiano");
         Assert.False(Find("Music").GetComponent<AudioSource>().isPlaying);
         Do("tap Piano");
+        Assert.True(Shown("LevelCompleteScreen"));
+    }
+
+    [Fact]
+    public void TheExtinguisherFromTheCabinetPutsOutTheFire()
+    {
+        Level(7);
+        Assert.False(Shown("Fire"));
+        Do("enter Cabinet Hero8", "tap OpenCabinet", "wait 0.8");
+        Assert.True(Shown("HeldItem") && Shown("Fire"));
+        Do("enter Fire Hero8", "tap Extinguish");
+        Assert.True(Hero.GetBool("Fire"));
+        Do("wait 0.5");
+        Assert.True(Shown("Water"));
+        Assert.False(Shown("FireProp"));
+        Do("wait 1.5");
+        Assert.True(Shown("FireEnding"));
+        Do("wait 3");
         Assert.True(Shown("LevelCompleteScreen"));
     }
 
