@@ -13,8 +13,8 @@ public class CarBroken : MonoBehaviour
   public float damageRadius = 0.5f;
   public float maximumDamage = 0.5f;
   /// <summary>
-  /// Shared by every car: counts Box hits, and the first car to see five completes the level and
-  /// resets it.
+  /// Shared by every car: counts Box hits, and the first car to see five or more completes the
+  /// level and resets it.
   /// </summary>
   public static int count;
   public GamePlay gameplay;
@@ -146,7 +146,7 @@ public class CarBroken : MonoBehaviour
   {
     Damage();
 
-    if (count == 5)
+    if (count >= 5)
     {
       gameplay.LevelComplete();
       count = 0;

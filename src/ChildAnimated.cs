@@ -24,14 +24,14 @@ public class ChildAnimated : MonoBehaviour
   }
 
   /// <summary>
-  /// A ball hit raises the shared Enemy count, pauses throwing for one second and turns this child
-  /// toward the selected car.
+  /// A ball hit raises this child's Enemy count, pauses throwing for one second and turns this
+  /// child toward the selected car.
   /// </summary>
   private void OnCollisionEnter(Collision collision)
   {
     if(collision.gameObject.tag == "ball")
     {
-      Enemy.count++;
+      healthscript.count++;
       Hit = true;
       Invoke("DisAbleHit", 1.0f);
       Target = gameplay.SelectedCar.transform;

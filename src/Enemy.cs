@@ -5,9 +5,9 @@ using UnityEngine.SceneManagement;
 {
   public Transform Scale;
   /// <summary>
-  /// Hit count shared by every Enemy and reset by each Start; ChildAnimated increments it.
+  /// This enemy's hit count, reset by Start; its ChildAnimated increments it.
   /// </summary>
-  public static int count;
+  public int count;
   int val;
   public float values = 0.2f;
   void Start()

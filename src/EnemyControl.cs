@@ -19,7 +19,8 @@ public class EnemyControl : MonoBehaviour
     // Until a Player-tagged object exists, the enemy does nothing.
     if (player == null)
     {
-      player = GameObject.FindWithTag("Player").transform;
+      GameObject found = GameObject.FindWithTag("Player");
+      player = found == null ? null : found.transform;
     }
     else if (player != null)
     {

@@ -10,13 +10,14 @@ public class GameCompleteRescue : MonoBehaviour
     }
 
     /// <summary>
-    /// Fires on every player entry, so re-entering calls LevelComplete again.
+    /// The first player entry completes the level and turns the trigger off, so re-entering does not.
     /// </summary>
     private void OnTriggerEnter(Collider other)
     {
         if(other.gameObject.tag == "Player")
         {
             gameplay.LevelComplete();       
+            GetComponent<Collider>().enabled = false;
         }
     }
 

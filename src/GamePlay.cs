@@ -219,8 +219,8 @@ public class GamePlay : MonoBehaviour
 	public void SkipLevelCLick(){
 		// Set before the ad so the result handler knows to skip the level.
 		fail = true;
-		ShowUnityRewardedAd ();
 		FailedScreen.SetActive (false);
+		ShowUnityRewardedAd ();
 	}
 	public void SkipLevel(){
 		// CurrentLevel never goes past TotalLevels - 1.
@@ -443,8 +443,9 @@ public void RateImage(){
 			Vungle.playAd(true,"TestTag",6);
 			InitializeVungle.rewardedAd = true;
 			
-		} else {
-			
+		} else if (fail) {
+			// No ad to skip with, so the failed screen comes back.
+			FailedScreen.SetActive (true);
 		}
 	}
 	private void ShowUnityRewardedAd ()
@@ -480,6 +481,10 @@ public void RateImage(){
 		case ShowResult.Failed:
 			Debug.LogError ("The ad failed to be shown.");
 			break;
+		}
+		// fail is still set when the level was not skipped, so the failed screen comes back.
+		if (fail) {
+			FailedScreen.SetActive (true);
 		}
 	}
 	public void ReduceScaler(){

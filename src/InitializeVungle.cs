@@ -61,6 +61,9 @@ public class InitializeVungle : MonoBehaviour
 			if(simpleAd){
 				Debug.Log("It was a simple Ad");
 			}
+		} else if (rewardedAd && GamePlay.fail) {
+			// The level was not skipped, so the failed screen comes back.
+			GameObject.Find ("GamePlay").SendMessage ("GameOver");
 		}
 		// Both flags are cleared after every ad, completed or not.
 		simpleAd = false;

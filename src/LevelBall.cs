@@ -90,9 +90,10 @@ public class LevelBall : MonoBehaviour
             Destroy(balls[Count]);
         }else
         {
+            // Put-downs after the first follow a one-hand pick, so they drop layer 4.
             if (Count > 2)
             {
-                gameplay.SelectedCar.GetComponent<Animator>().SetLayerWeight(3,0);
+                gameplay.SelectedCar.GetComponent<Animator>().SetLayerWeight(4,0);
                 
             }
             
@@ -252,7 +253,7 @@ public class LevelBall : MonoBehaviour
             Destroy(balls[Count]);
         }else
         {
-            
+            gameplay.SelectedCar.GetComponent<Animator>().SetLayerWeight(4,0);
             gameplay.SelectedCar.GetComponent<HeroCtrl>().doPullLeverCheck();
             Invoke("DisAblePull", 0.7f);
             Invoke("DisableGift", 0.7f);

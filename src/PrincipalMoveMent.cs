@@ -244,7 +244,7 @@ public class PrincipalMoveMent : MonoBehaviour
             
         }
 
-        else if (count == NoOfHits && !LevelLocked && LevelComplete)
+        else if (count >= NoOfHits && !LevelLocked && LevelComplete)
         {
             LevelComplete = false;
             gameplay.LevelComplete();

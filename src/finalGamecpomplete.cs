@@ -165,6 +165,7 @@ public class finalGamecpomplete : MonoBehaviour
     public void Button2Click()
     {
         gameplay.SelectedCar.GetComponent<HeroCtrl>().doPullLeverCheck();
+        gameplay.Timer = false;
         Button.SetActive(false);
         Invoke("EnablePull", 0.7f);
         Invoke("EndEnimCall", 2f);

@@ -109,7 +109,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void TwoBallHitsDownTheChildrenAndCompleteTheLevel()
+    public void TwoBallHitsDownAChildAndBothDownCompleteTheLevel()
     {
         Level(3);
         Animator child = Find("Child1").GetComponent<Animator>();
@@ -123,7 +123,13 @@ public class LevelTests : Play
         Assert.Equal(0.1f, Find("ChildHealth1").transform.localScale.x);
         Throw("Ball", "Child1");
         Do("wait 1.1");
-        Assert.False(Shown("Child1") || Shown("Child2"));
+        Assert.False(Shown("Child1") || Shown("LevelCompleteScreen"));
+        Assert.Equal(0.2f, Find("ChildHealth2").transform.localScale.x);
+        Throw("Ball", "Child2");
+        Do("wait 0.1");
+        Throw("Ball", "Child2");
+        Do("wait 1.1");
+        Assert.False(Shown("Child2"));
         Assert.True(Shown("LevelCompleteScreen"));
         Do("wait 2");
         Assert.Equal(400, Pref("Coins"));
@@ -153,9 +159,11 @@ public class LevelTests : Play
         Assert.True(Shown("HeldGift1"));
         Assert.False(Shown("Gift1"));
         Assert.Equal(1, Hero.GetLayerWeight(3));
-        Do("tap PickPut", "tap PickPut", "tap PickPut");
+        Do("tap PickPut", "wait 0.8", "tap PickPut", "wait 0.8");
         Assert.Equal(0, Hero.GetLayerWeight(3));
-        Do("wait 0.8");
+        Assert.Equal(1, Hero.GetLayerWeight(4));
+        Do("tap PickPut", "wait 0.8");
+        Assert.Equal(0, Hero.GetLayerWeight(4));
         Assert.True(Shown("PlacedGift1") && Shown("PlacedGift2"));
         Assert.False(Shown("HeldGift1") || Shown("HeldGift2"));
         Do("wait 1.5");
@@ -163,6 +171,16 @@ public class LevelTests : Play
         Do("wait 3");
         Assert.False(Shown("GiftEnding"));
         Assert.True(Shown("LevelCompleteScreen"));
+    }
+
+    [Fact]
+    public void TheSchoolRunDropsTheOneHandPoseAtTheFirstPutDown()
+    {
+        Level(5);
+        Do("tap School", "wait 0.8");
+        Assert.Equal(1, Hero.GetLayerWeight(4));
+        Do("tap School", "wait 0.8");
+        Assert.Equal(0, Hero.GetLayerWeight(4));
     }
 
     [Fact]
