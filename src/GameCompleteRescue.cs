@@ -10,7 +10,8 @@ public class GameCompleteRescue : MonoBehaviour
     }
 
     /// <summary>
-    /// The first player entry completes the level and turns the trigger off, so re-entering does not.
+    /// The first player entry completes the level and turns the trigger off, so re-entering does
+    /// not.
     /// </summary>
     private void OnTriggerEnter(Collider other)
     {

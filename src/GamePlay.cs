@@ -445,7 +445,7 @@ public void RateImage(){
 			
 		} else if (fail) {
 			// No ad to skip with, so the failed screen comes back.
-			FailedScreen.SetActive (true);
+			GameOver ();
 		}
 	}
 	private void ShowUnityRewardedAd ()
@@ -484,7 +484,7 @@ public void RateImage(){
 		}
 		// fail is still set when the level was not skipped, so the failed screen comes back.
 		if (fail) {
-			FailedScreen.SetActive (true);
+			GameOver ();
 		}
 	}
 	public void ReduceScaler(){
