@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 /// <summary>
 /// Has no behaviour; adding it to an object changes nothing.
 /// </summary>

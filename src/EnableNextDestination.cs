@@ -1,4 +1,3 @@
-using SWS;
 using UnityEngine;
 
 public class EnableNextDestination : MonoBehaviour

@@ -1,15 +1,10 @@
-// Stand-in for the asset-store packages: SWS splineMove, the CNJoystick control and DOTween.
+// Stand-in for the asset-store packages: SWS splineMove and the CNJoystick control.
 using UnityEngine;
 
 namespace SWS
 {
     // Moves along its path while enabled; the path itself is not simulated.
     public class splineMove : MonoBehaviour { }
-}
-
-namespace DG.Tweening
-{
-    public static class DOTween { }
 }
 
 public class CNJoystick : MonoBehaviour
