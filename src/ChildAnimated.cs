@@ -48,7 +48,7 @@ public class ChildAnimated : MonoBehaviour
   /// </summary>
   public void Throws()
   {
-    orange = Instantiate(orangePrefab, orangePosition.position, orangePosition.rotation) as GameObject;
+    orange = Instantiate(orangePrefab, orangePosition.position, orangePosition.rotation);
     orange.GetComponent<orangescript>().Target = Target;
     orange.GetComponent<orangescript>().handbone = transform;
     orange.transform.parent = parent;

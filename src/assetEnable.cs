@@ -29,7 +29,7 @@ public class assetEnable : MonoBehaviour
     {
         // Spawns a copy of the level's asset at its matching AssetPositions slot. abc keeps only
         // the newest copy, which throwball later releases.
-        abc = Instantiate(Assets[PlayerPrefs.GetInt("LevelNo")], AssetPositions[PlayerPrefs.GetInt("LevelNo")].position, AssetPositions[PlayerPrefs.GetInt("LevelNo")].rotation) as GameObject;
+        abc = Instantiate(Assets[PlayerPrefs.GetInt("LevelNo")], AssetPositions[PlayerPrefs.GetInt("LevelNo")].position, AssetPositions[PlayerPrefs.GetInt("LevelNo")].rotation);
         abc.GetComponent<BallScript>().handbone = this.gameObject.transform;
         abc.transform.parent = Parent;
        
