@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 public class CarBroken : MonoBehaviour
@@ -29,13 +28,7 @@ public class CarBroken : MonoBehaviour
     // With no filters set in the inspector, every child MeshFilter becomes deformable.
     if (deformableMeshFilters.Length == 0)
     {
-      MeshFilter[] objs = GetComponentsInChildren<MeshFilter>();
-      List<MeshFilter> meshFilters = new List<MeshFilter>();
-      foreach (MeshFilter obj in objs)
-      {
-        meshFilters.Add(obj);
-      }
-      deformableMeshFilters = meshFilters.ToArray();
+      deformableMeshFilters = GetComponentsInChildren<MeshFilter>();
     }
     LoadOriginalMeshData();
   }

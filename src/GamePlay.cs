@@ -256,8 +256,6 @@ public class GamePlay : MonoBehaviour
         ShowStar();
     }
 	public void ShowStar(){
-		float FinalVal =(timer /LevelInfo.Time)*100;
-		int finalValue = (int)timer;
 		// The reward is a flat 400 coins, whatever time is left.
 		PlayerPrefs.SetInt ("Coins", PlayerPrefs.GetInt ("Coins") + 400);
 		coin.text = PlayerPrefs.GetInt ("Coins").ToString ();
@@ -488,7 +486,6 @@ public void RateImage(){
 	}
 	public void ReduceScaler(){
 			timer -= Time.deltaTime;
-			float Times = timer / LevelInfo.Time;
 						 
 	}
 

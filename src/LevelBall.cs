@@ -285,7 +285,6 @@ public class LevelBall : MonoBehaviour
             Invoke("DisAblePull", 0.7f);
             Invoke("EnableGift",0.7f);
             Destroy(balls[Count]);
-            Destroy(balls[Count]);
         }else
         {
             gameplay.SelectedCar.GetComponent<HeroCtrl>().doPullLeverCheck();
@@ -315,7 +314,6 @@ public class LevelBall : MonoBehaviour
             gameplay.SelectedCar.GetComponent<HeroCtrl>().doPullLeverCheck();
             Invoke("DisAblePull", 0.7f);
             Invoke("EnableGiftOneHand",0.7f);
-            Destroy(balls[Count]);
             Destroy(balls[Count]);
         }else
         {
