@@ -20,8 +20,8 @@ public class BallScript : MonoBehaviour
     // Gravity stays off while the ball is held; Release turns it back on.
     GetComponent<Rigidbody>().useGravity = false;
 
-    C2 = GameObject.FindWithTag("C1").GetComponent<AudioSource>();
-    C1 = GameObject.FindWithTag("C2").GetComponent<AudioSource>();
+    C1 = GameObject.FindWithTag("C1").GetComponent<AudioSource>();
+    C2 = GameObject.FindWithTag("C2").GetComponent<AudioSource>();
     Whoo = GameObject.FindWithTag("Throw").GetComponent<AudioSource>();
   }
 
@@ -49,18 +49,18 @@ public class BallScript : MonoBehaviour
     }
     else if (collision.gameObject.tag == "Car")
     {
-      if (!C2.isPlaying)
+      if (!C1.isPlaying)
       {
-        C2.Play();
+        C1.Play();
       }
       // Car and other hits destroy the ball 0.3 s later; a Player hit never does.
       Invoke("DisAbleBall", 0.3f);
     }
     else if(collision.gameObject.tag != "Player")
     {
-      if (!C1.isPlaying)
+      if (!C2.isPlaying)
       {
-        C1.Play();
+        C2.Play();
       }
       Invoke("DisAbleBall", 0.3f);
     }

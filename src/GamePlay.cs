@@ -504,18 +504,18 @@ public void RateImage(){
 			TimesUp ();
 
 		} else {
-			string minus;
+			string mins;
 			string secs;
 			if (min >= 10)
-				minus = min.ToString ();
+				mins = min.ToString ();
 			else
-				minus = "0" + min.ToString ();
+				mins = "0" + min.ToString ();
 
 			if (sec >= 10)
 				secs = sec.ToString ();
 			else
 				secs = "0" + sec.ToString ();
-			time.text = minus + ":" + secs;
+			time.text = mins + ":" + secs;
 		}
     }
 	

@@ -7,7 +7,7 @@ public class assetEnable : MonoBehaviour
     public Transform[] AssetPositions;
     public GameObject WaterParticles;
     public Transform Parent;
-    public GameObject abc;
+    public GameObject HeldBall;
     public GamePlay gameplay;
     public static bool BallChecker;
 
@@ -27,11 +27,11 @@ public class assetEnable : MonoBehaviour
 
     public void EnableBall()
     {
-        // Spawns a copy of the level's asset at its matching AssetPositions slot. abc keeps only
-        // the newest copy, which throwball later releases.
-        abc = Instantiate(Assets[PlayerPrefs.GetInt("LevelNo")], AssetPositions[PlayerPrefs.GetInt("LevelNo")].position, AssetPositions[PlayerPrefs.GetInt("LevelNo")].rotation);
-        abc.GetComponent<BallScript>().handbone = this.gameObject.transform;
-        abc.transform.parent = Parent;
+        // Spawns a copy of the level's asset at its matching AssetPositions slot. HeldBall keeps
+        // only the newest copy, which throwball later releases.
+        HeldBall = Instantiate(Assets[PlayerPrefs.GetInt("LevelNo")], AssetPositions[PlayerPrefs.GetInt("LevelNo")].position, AssetPositions[PlayerPrefs.GetInt("LevelNo")].rotation);
+        HeldBall.GetComponent<BallScript>().handbone = this.gameObject.transform;
+        HeldBall.transform.parent = Parent;
        
         // Stays true while a ball is held; releasing a ball in orangescript sets it back to false.
         BallChecker = true;

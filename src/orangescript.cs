@@ -15,8 +15,8 @@ public class orangescript : MonoBehaviour
 
         // Gravity is off while held; Release turns it back on.
         GetComponent<Rigidbody>().useGravity = false;
-        C2 = GameObject.FindWithTag("C11").GetComponent<AudioSource>();
-        C1 = GameObject.FindWithTag("C12").GetComponent<AudioSource>();
+        C1 = GameObject.FindWithTag("C11").GetComponent<AudioSource>();
+        C2 = GameObject.FindWithTag("C12").GetComponent<AudioSource>();
         Whoo = GameObject.FindWithTag("Throw1").GetComponent<AudioSource>();
         positionMoving = false;
     }
@@ -66,18 +66,18 @@ public class orangescript : MonoBehaviour
         }
         else if (collision.gameObject.tag == "Player")
         {
-            if (!C2.isPlaying)
+            if (!C1.isPlaying)
             {
-                C2.Play();
+                C1.Play();
             }
             // A player hit removes the ball at once; any other hit waits 0.3 s.
             Invoke("DisAbleBall", 0);
         }
         else
         {
-            if (!C1.isPlaying)
+            if (!C2.isPlaying)
             {
-                C1.Play();
+                C2.Play();
             }
             Invoke("DisAbleBall", 0.3f);
         }

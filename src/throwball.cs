@@ -12,8 +12,8 @@ public class throwball : MonoBehaviour {
 	}
     public  void Ball()
     {
-        // Releases the ball last spawned by EnableBall; abc must already hold one.
-        GetComponent<assetEnable>().abc.GetComponent<BallScript>().Release(); //Ball on player's hand
+        // Releases the ball last spawned by EnableBall; HeldBall must already hold one.
+        GetComponent<assetEnable>().HeldBall.GetComponent<BallScript>().Release(); //Ball on player's hand
         EnableNextBall = true;
     }
 
