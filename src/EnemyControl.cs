@@ -22,7 +22,7 @@ public class EnemyControl : MonoBehaviour
       GameObject found = GameObject.FindWithTag("Player");
       player = found == null ? null : found.transform;
     }
-    else if (player != null)
+    else
     {
       PlayerDistance = Vector3.Distance(player.position, transform.position);
 
