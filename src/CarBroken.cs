@@ -6,7 +6,6 @@ public class CarBroken : MonoBehaviour
   public MeshFilter[] deformableMeshFilters;
   Quaternion rot = Quaternion.identity;
   Vector3 localVector;
-  Vector3[] colliderVerts;
   originalMeshVerts[] originalMeshData;
   public float randomizeVertices = 1f;
   public float damageRadius = 0.5f;

@@ -44,7 +44,6 @@ public class GamePlay : MonoBehaviour
 	public GameObject LevelHelp;
 	public GameObject CarControl;
 	public GameObject FlightControl;
-	bool OkCheck=false;
 	void Start()
 	{
 		// LevelNo must be a valid index into Cars, Levels and LevelsInfo, because each lookup
@@ -72,7 +71,6 @@ public class GamePlay : MonoBehaviour
 
 	}
 	void AfterStartEnim(){
-		OkCheck = false;
 		RescueCheck = false;
 		LevelInfo.StartingEnim.SetActive (false);
 		LevelHelp.SetActive (false);
@@ -179,7 +177,6 @@ public class GamePlay : MonoBehaviour
 	public void OkClick(){
 		Timer = true;
 		SelectedCar.SetActive (false);
-		OkCheck = true;
 		Invoke ("ActiveParticles", 1);
 		Invoke ("DeActivePlayer", 2);
 		Invoke ("CancelParticles", 3);

@@ -24,7 +24,6 @@ public class LevelBall : MonoBehaviour
         Count = 0;
         count = 0;
         GiftCount = 0;
-        LevelFailed =true;
     }
 
     public int  Count;
@@ -461,7 +460,6 @@ public class LevelBall : MonoBehaviour
 
     public GameObject[] Children;
     public int GiftCount;
-    private bool LevelFailed;
     public void LevelFail()
     {
         

@@ -12,7 +12,6 @@ public class PrincipalMoveMent : MonoBehaviour
     public float step;
     public float turnSpeed;
     public float SartingPoint;
-    private Vector3 obstaclePosition;
     public float travelDuration;
     public bool flyingObstacle;
     public float movingSpeed;
@@ -39,7 +38,6 @@ public class PrincipalMoveMent : MonoBehaviour
     /// </summary>
     public static int count = 0;
     public bool LevelLocked;
-    private float xStart, xEnd;
     private bool oncehit;
     public float NoOfHits = 4;
     public float EndingPoint;
